@@ -1,0 +1,10 @@
+/// <summary>
+/// Ways a box collider can be extended.
+/// </summary>
+public enum BoxColliderExtension
+{
+    None,
+    Equally,
+    FillCorner,
+    EquallyAndFillCorner
+}

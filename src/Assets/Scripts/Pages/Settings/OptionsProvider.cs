@@ -1,5 +1,4 @@
 using Assets.FenvilorLib.Unity3D.LocalStorage;
-using Assets.Scripts.Pages.Game;
 
 namespace Assets.Scripts.Pages.Settings {
     /// <summary>

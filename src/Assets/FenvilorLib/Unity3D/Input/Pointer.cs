@@ -1,0 +1,9 @@
+namespace Assets.FenvilorLib.Unity3D.Input
+{
+    /// <summary>
+    /// A finger or other point touching the screen.
+    /// </summary>
+    public class Pointer
+    {
+    }
+}

@@ -16,6 +16,12 @@ namespace UnityEngine
             get { return gameObject.transform; }
         }
 
+        public override string name
+        {
+            get { return gameObject.name; }
+            set { gameObject.name = value; }
+        }
+
         internal void Attach(GameObject owner)
         {
             gameObject = owner;

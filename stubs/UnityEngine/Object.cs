@@ -6,7 +6,16 @@ namespace UnityEngine
     /// </summary>
     public class Object
     {
-        public string name;
+        private string _name;
+
+        /// <summary>
+        /// The object's name; a component's is its game object's.
+        /// </summary>
+        public virtual string name
+        {
+            get { return _name; }
+            set { _name = value; }
+        }
 
         internal bool IsDestroyed;
 

@@ -43,11 +43,6 @@ namespace UnityEngine
             Values[key] = value;
         }
 
-        public static bool HasKey(string key)
-        {
-            return Values.ContainsKey(key);
-        }
-
         public static void Save()
         {
             var lines = new List<string>();

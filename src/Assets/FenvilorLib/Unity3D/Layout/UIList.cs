@@ -4,10 +4,15 @@ namespace Assets.FenvilorLib.Unity3D.Layout
 {
     /// <summary>
     /// Stacks its active children from the top down, each below the one before by its collider's
-    /// height.
+    /// height, every frame and when asked.
     /// </summary>
     public class UIList : MonoBehaviour
     {
+        private void Update()
+        {
+            OnReposition();
+        }
+
         public void OnReposition()
         {
             float top = 0;

@@ -13,7 +13,7 @@ namespace UnityEngine
     /// </summary>
     public static class Engine
     {
-        public const float FrameTime = 0.02f;
+        private const float FrameTime = 0.02f;
 
         internal static readonly List<GameObject> Objects = new List<GameObject>();
         private static readonly List<Object> _pendingDestroys = new List<Object>();
@@ -39,7 +39,6 @@ namespace UnityEngine
         {
             _frame++;
             Time.time = _frame * FrameTime;
-            Time.deltaTime = FrameTime;
             bool started = true;
             while (started)
             {

@@ -19,11 +19,6 @@ namespace UnityEngine
 
         internal bool IsDestroyed;
 
-        public static GameObject Instantiate(GameObject original)
-        {
-            return Engine.Copy(original, null);
-        }
-
         public static GameObject Instantiate(GameObject original, Transform parent)
         {
             return Engine.Copy(original, parent);

@@ -62,17 +62,10 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; internal set; }
-
-        public static float deltaTime { get; internal set; }
     }
 
     public static class Debug
     {
-        public static void Log(object message)
-        {
-            Console.WriteLine(message);
-        }
-
         public static void LogError(object message)
         {
             Console.WriteLine("Error: " + message);

@@ -25,7 +25,7 @@ namespace Assets.Scripts.Pages.Settings {
 
             _titleText = _systemLanguage == SystemLanguage.Russian ? "Диапазоны чисел" : "Range of Numbers";
             // The Russian and English labels are fixed once when the component wakes.
-            _balloonsLabelText = _systemLanguage == SystemLanguage.Russian ? "Колличество шаров" : "Air Balloons Amount";
+            _balloonsLabelText = _systemLanguage == SystemLanguage.Russian ? "Количество шаров" : "Air Balloons Amount";
         }
 
         #endregion

@@ -94,15 +94,13 @@ namespace UnityEngine
         /// </summary>
         public static void Clear()
         {
-            foreach (GameObject gameObject in Objects)
+            foreach (GameObject gameObject in Objects.ToArray())
             {
-                gameObject.IsDestroyed = true;
-                foreach (Component component in gameObject.Components)
+                if (gameObject.transform.parent == null)
                 {
-                    component.IsDestroyed = true;
+                    MarkDestroyed(gameObject);
                 }
             }
-            Objects.Clear();
             _pendingDestroys.Clear();
             _coroutines.Clear();
             _frame = 0;
@@ -304,7 +302,10 @@ namespace UnityEngine
         private static void MarkDestroyed(GameObject gameObject)
         {
             gameObject.IsDestroyed = true;
-            gameObject.transform.IsDestroyed = true;
+            foreach (Component component in gameObject.Components)
+            {
+                component.IsDestroyed = true;
+            }
             Objects.Remove(gameObject);
             foreach (Transform child in gameObject.transform.Children)
             {
@@ -342,15 +343,9 @@ namespace UnityEngine
             var behaviours = new List<Behaviour>();
             foreach (GameObject gameObject in Objects.ToArray())
             {
-                if (gameObject.IsLive)
+                if (gameObject.transform.parent == null && gameObject.IsLive)
                 {
-                    foreach (Component component in gameObject.Components)
-                    {
-                        if (component is Behaviour)
-                        {
-                            behaviours.Add((Behaviour) component);
-                        }
-                    }
+                    CollectBehaviours(gameObject, behaviours);
                 }
             }
             return behaviours;

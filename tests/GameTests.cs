@@ -120,7 +120,8 @@ namespace Tests
         [Fact]
         public void FindMaxMinBarSavesRangeAndBalloons()
         {
-            Scene.BuildSettingsBar<FindMaxMinSettings>(_page.gameObject).OpenSettings(FindMaxMinPage.GameType.FindMin);
+            var bar = Scene.BuildSettingsBar<FindMaxMinSettings>(_page.gameObject);
+            bar.OpenSettings(FindMaxMinPage.GameType.FindMin);
             Engine.Run(1);
             Assert.Equal("Air Balloons Amount", Text("SettingsLabel"));
             Assert.Equal("balloon_pressed", Sprite("Balloons2"));
@@ -132,6 +133,12 @@ namespace Tests
             PickAndSave("3. 4. 1 - 99");
             Assert.Equal(EnumCompareRange.From1To99, Application.AppOptions.CompareRange);
             Assert.Equal(EnumCountBalloons.Balloons4, Application.AppOptions.CountBalloons);
+
+            // Opened again, and asked to open once more while open, as a second tap on a page's
+            // settings button does.
+            bar.OpenSettings(FindMaxMinPage.GameType.FindMax);
+            bar.OpenSettings(FindMaxMinPage.GameType.FindMax);
+            Assert.Equal("balloon_pressed", Sprite("Balloons4"));
         }
 
         [Fact]

@@ -94,9 +94,8 @@ namespace Assets.Scripts.Pages.Settings {
         /// </summary>
         private void AddTripleButtons()
         {
-            // Dictionary.Add throws on a duplicate key, so a second call on the same helper, for
-            // example opening the bar twice, would fail here.
-            SettingsHelper._prefabsDictionary.Add(typeof (SettingsTripleButtonSimple), TripleButtonSimplePrefab);
+            // Set, not added, so that opening the bar again while it is open reuses the entry.
+            SettingsHelper._prefabsDictionary[typeof (SettingsTripleButtonSimple)] = TripleButtonSimplePrefab;
             var tripleButton = SettingsHelper.AddControl<SettingsTripleButtonSimple>();
             // Starts from the saved count so that Done without a click keeps the current setting.
             _enumCountBalloons = Application.AppOptions.CountBalloons;

@@ -23,7 +23,7 @@ namespace Assets.Scripts.Pages.Settings {
         /// <summary>
         /// Toggle group 0 means no group in NGUI, so numbering starts at 1.
         /// </summary>
-        private int _lastGroupIndex = 1;
+        private static int _lastGroupIndex = 1;
 
 
         #endregion

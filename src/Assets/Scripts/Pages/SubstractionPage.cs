@@ -61,8 +61,7 @@ namespace Assets.Scripts.Pages
             // Spacing uses at most 10 slots: 7 apples on a 1100 px screen give 1100/8 = 137.5 px;
             // 15 apples still use 1100/11 = 100 px.
             var step = Screen.width/(((FormulaPart1 <= 10) ? FormulaPart1 : 10) + 1f);
-            var count = FormulaPart1;
-            AddItems(count, ApplePrefab, step, false);
+            AddItems(FormulaPart1, ApplePrefab, step, false);
             EateItems();
         }
 

@@ -24,8 +24,8 @@ namespace Assets.Scripts.Pages.Settings {
             ButtonBuyFull.Click += BuyFullVersion;
             // Stretches the background to the screen in pixels so it blocks touches to the page
             // underneath.
-            BackgroundPage.width = UnityEngine.Screen.width;
-            BackgroundPage.height = UnityEngine.Screen.height;
+            BackgroundPage.width = Screen.width;
+            BackgroundPage.height = Screen.height;
         }
 
         #endregion

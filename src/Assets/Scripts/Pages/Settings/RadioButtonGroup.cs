@@ -51,13 +51,12 @@ namespace Assets.Scripts.Pages.Settings {
                 UIToggle uiCheckbox = radiobuttonObject.GetComponent<UIToggle>();
                 uiCheckbox.group = currentIndex;
                 _valueCheckboxesMap.Add(value, uiCheckbox);
-                // A copy for the closure, which writes it back to Value when this toggle turns on.
-                IComparable value1 = value;
+                // Written back to Value when this toggle turns on.
                 uiCheckbox.onChange.Add(new EventDelegate(delegate
                 {
                     if (uiCheckbox.value)
                     {
-                        Value = value1;
+                        Value = value;
                     }
                 }));
                 // Only non-matching toggles are cleared; the matching one keeps the prefab's

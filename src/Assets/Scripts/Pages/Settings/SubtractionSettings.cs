@@ -53,9 +53,7 @@ namespace Assets.Scripts.Pages.Settings
                 if (!IsAnimate)
                 {
                     FlurryAgent.Instance.logEvent("changed_preferences_in_SubtractionActivity");
-                    // The radio value is cast back through int because the enum values are the
-                    // range limits 5, 10 and 20.
-                    Application.AppOptions.SubtractionRange = (EnumSubtractionRange)(int)radioButtonGroup.Value;
+                    Application.AppOptions.SubtractionRange = (EnumSubtractionRange)radioButtonGroup.Value;
                     CloseBar();
                     if (doneAction != null)
                     {

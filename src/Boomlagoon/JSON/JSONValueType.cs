@@ -7,9 +7,6 @@ namespace Boomlagoon.JSON
     /// </summary>
     public enum JSONValueType
     {
-        /// <summary>
-        /// Kind of value held by a JSON node.
-        /// </summary>
         String,
         Number,
         Object,

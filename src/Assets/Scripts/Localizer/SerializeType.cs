@@ -5,9 +5,6 @@ namespace Assets.Scripts.Localizer
     /// </summary>
     public enum SerializeType
     {
-        /// <summary>
-        /// Each entry names a value type the serializer can store.
-        /// </summary>
         Int,
         Boolean,
         Color,

@@ -5,13 +5,12 @@ using Assets.FenvilorLib.Unity3D.Pages;
 using UnityEngine;
 
 namespace Assets.Scripts.Pages.Settings {
-    /// PopUp - page where user can buy full version.
+    /// <summary>
+    /// Pop-up page where the user can buy the full version; it covers the whole screen and removes
+    /// itself after a buy attempt.
+    /// </summary>
     public class BuyFullPopUp : MonoBehaviour
     {
-        /// <summary>
-        /// Pop-up page offering the full version; it covers the whole screen and removes itself
-        /// after a buy attempt.
-        /// </summary>
         public UIButtonSimple ButtonClose;
         public UIButtonLockable ButtonBuyFull;
 
